@@ -165,8 +165,9 @@ namespace Serialization
                 using (TextReader reader = File.OpenText(CoreConfigurationPath))
                 {
                     string line;
-                    // Reading stops at the first blank line, so entries after one are never seen.
-                    while (!string.IsNullOrEmpty(line = reader.ReadLine()))
+                    // Reads to the end of the file; a blank line is skipped below like any other
+                    // line without exactly one '='.
+                    while ((line = reader.ReadLine()) != null)
                     {
                         string[] parts = line.Split('=');
                         // Lines with no '=' or more than one, such as a value containing '=', are
