@@ -213,7 +213,7 @@ namespace Serialization
                 }
 
                 // This folder is shared by all users, not per user, and is cached after first use.
-                mApplicationDataFolder = System.IO.Path.Combine(Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData), "Wallpaper Factory");
+                mApplicationDataFolder = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Wallpaper Factory");
                 return mApplicationDataFolder;
             }
         }
